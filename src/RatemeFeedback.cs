@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class RatemeFeedback : MonoBehaviour {
+	public GameObject OBJ;
+	void AfterAnimCompleteEvent(){
+		OBJ.SetActive (false);
+	}
+}
