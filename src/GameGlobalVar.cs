@@ -11,7 +11,7 @@ static CarType m_defaultCarType;
 public static CarType m_selectedCarType;
 public static int m_longestDistance;
 
-static void Awake()
+static GameGlobalVar()
     {
     m_selectedCarType =  (CarType)PlayerPrefs.GetInt("m_selectedCarType", 0);
     m_longestDistance =  PlayerPrefs.GetInt("m_longestDistance", 0);

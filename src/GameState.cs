@@ -1,0 +1,7 @@
+public enum GameState {
+	Home,
+	GamePlay,
+	PauseMenu,
+	GameOver,
+	CarShop
+}
