@@ -45,10 +45,11 @@ public class RunTests
 		Host.RunFrames(60);
 		Assert.InRange(gm.fuel, 90f, 99f);
 
-		gm.fuel = 50f;
+		gm.fuel = 90f;
 		Transform can = GameObject.Find("Fuel").transform;
 		can.position = new Vector3(gm.mainCar.transform.position.x, can.position.y, 0f);
-		Session.Until(() => gm.fuel > 70f, 300);
+		Session.Until(() => gm.fuel > 95f, 300);
+		Assert.InRange(gm.fuel, 99f, gm.maxFuel);
 
 		gm.coinsCollected = 7;
 		Session.OutOfFuel(gm);
@@ -90,27 +91,17 @@ public class RunTests
 		Assert.Equal("Use Right Tyre", PlayerPrefs.GetString("gameovertext"));
 	}
 
-	static GameObject Oncoming(GameManager gm, int pool)
-	{
-		TrafficPoolScript traffic = Session.Get<TrafficPoolScript>("TrafficPool");
-		traffic.vehiclePools = new[] { traffic.vehiclePools[pool] };
-		traffic.GenerateVehicle();
-		GameObject vehicle = traffic.vehiclesActiveInScene[0];
-		vehicle.transform.position = new Vector3(gm.mainCar.transform.position.x, 10f, 0f);
-		return vehicle;
-	}
-
 	[Fact]
 	public void AHitEndsTheRunButAnSuvCrashesBikes()
 	{
 		GameManager gm = Session.Run();
-		Oncoming(gm, 0);
+		Session.Oncoming(gm, 0);
 		Session.Until(() => Session.State == GameState.GameOver, 600);
 		Assert.Equal("GAME OVER", PlayerPrefs.GetString("gameovertext"));
 
 		gm = Session.Run();
 		GameGlobalVar.m_selectedCarType = CarType.suv;
-		GameObject bike = Oncoming(gm, 1);
+		GameObject bike = Session.Oncoming(gm, 1);
 		Session.Until(() => !bike.activeSelf, 600);
 		Assert.True(gm.bHittedWithObstacle);
 		Host.RunFrames(10);
@@ -127,9 +118,7 @@ public class RunTests
 		Assert.Equal(longest, GameGlobalVar.m_longestDistance);
 
 		Scenes.Click("UI", "Home");
-		Scenes.Click("UI", "StartGame");
-		Host.RunFrames(40);
-		Session.Tap();
+		Session.NewRun();
 		Session.OutOfFuel(gm);
 		Assert.True(gm.distance < longest);
 		Assert.Equal(longest, PlayerPrefs.GetInt("m_longestDistance"));
@@ -147,7 +136,8 @@ public class RunTests
 		Assert.Equal(1, PlayerPrefs.GetInt("m_selectedCarType"));
 
 		Scenes.Click("CarShop", "NextButton");
-		AdsHandler.OnAfterWatchVideo();
+		Scenes.Click("CarShop", "TryOnceBtn");
+		Assert.Equal(GameState.GamePlay, Session.State);
 		Assert.Equal(CarType.sports, GameGlobalVar.m_selectedCarType);
 		Scenes.Click("UI", "Home");
 		Scenes.Click("UI", "CarShopButton");

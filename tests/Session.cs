@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -21,6 +22,7 @@ static class Session
 		GameGlobalVar.m_selectedCarType = CarType.normal;
 		GameGlobalVar.m_longestDistance = 0;
 		AndroidBackBtn.mbEnableBackButton = true;
+		typeof(GameOverPanel).GetField("GameOverCounter", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
 		Scenes.Register();
 		SceneManager.LoadScene(scene);
 	}
@@ -41,10 +43,28 @@ static class Session
 		GameObject.Find("Patch").SetActive(patches);
 		GameManager gm = Get<GameManager>("GameManager");
 		gm.trafficDistance = 1e6f;
+		NewRun();
+		return gm;
+	}
+
+	public static void NewRun()
+	{
 		Scenes.Click("UI", "StartGame");
 		Host.RunFrames(40);
 		Tap();
-		return gm;
+	}
+
+	/// <summary>
+	/// A vehicle from the given pool (0 cars, 1 bikes) coming down the car's lane.
+	/// </summary>
+	public static GameObject Oncoming(GameManager gm, int pool)
+	{
+		TrafficPoolScript traffic = Get<TrafficPoolScript>("TrafficPool");
+		traffic.vehiclePools = new[] { traffic.vehiclePools[pool] };
+		traffic.GenerateVehicle();
+		GameObject vehicle = traffic.vehiclesActiveInScene[0];
+		vehicle.transform.position = new Vector3(gm.mainCar.transform.position.x, 10f, 0f);
+		return vehicle;
 	}
 
 	public static void OutOfFuel(GameManager gm)

@@ -14,7 +14,7 @@ namespace UnityEngine
 		static string pendingScene;
 		static bool inFrame;
 		internal static bool loading;
-		public static int frameCount { get; private set; }
+		internal static int frameCount;
 		public static bool quit { get; internal set; }
 
 		public static void RegisterScene(string name, Action build) { scenes[name] = build; }
