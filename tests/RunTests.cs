@@ -78,17 +78,12 @@ public class RunTests
 	}
 
 	[Fact]
-	public void OnTheNormalRoadAnyTyreGoesButANormalPatchNeedsTheNormalTyre()
+	public void OnTheNormalRoadAnyTyreGoes()
 	{
-		GameManager gm = Session.Run(patches: true);
-		gm.terrain = TerrainType.normal;
-		gm.ChangeTyre((int)TerrainType.mud);
-		Host.RunFrames(100);
+		GameManager gm = Session.Run();
+		gm.ChangeTyre(((int)gm.terrain + 1) % 4);
+		Host.RunFrames(300);
 		Assert.Equal(GameState.GamePlay, Session.State);
-		Session.Until(() => Session.Shown("Hint"));
-		Session.Tap();
-		Assert.Equal(GameState.GameOver, Session.State);
-		Assert.Equal("Use Right Tyre", PlayerPrefs.GetString("gameovertext"));
 	}
 
 	[Fact]

@@ -25,7 +25,7 @@ public class ScreenTests
 	}
 
 	[Fact]
-	public void HomeFromPauseOrGameOverResetsTheRunAndShowsTheHouseAd()
+	public void HomeFromPauseResetsTheRunAndShowsTheHouseAd()
 	{
 		GameManager gm = Session.Run();
 		Host.RunFrames(60);
@@ -36,12 +36,6 @@ public class ScreenTests
 		Assert.False(Session.Shown("HUD"));
 		Assert.Equal(0f, gm.distance);
 		Assert.Equal(1f, Time.timeScale);
-
-		Session.NewRun();
-		Session.OutOfFuel(gm);
-		Session.Escape();
-		Assert.Equal(GameState.Home, Session.State);
-		Assert.False(Session.Shown("GameOver"));
 	}
 
 	[Fact]
@@ -255,5 +249,6 @@ public class ScreenTests
 		Session.OutOfFuel(gm);
 		Session.Escape();
 		Assert.Equal(GameState.Home, Session.State);
+		Assert.False(Session.Shown("GameOver"));
 	}
 }
