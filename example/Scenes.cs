@@ -108,9 +108,9 @@ public static class Scenes
 		Collider patchBox = road.patchScirpt.gameObject.AddComponent<Collider>();
 		patchBox.size = new Vector3(10f, 6f, 1f);
 		patchBox.isTrigger = true;
-		road.fuelScirpt = Make("Fuel", null, true, 0f, 15f).AddComponent<FuelScript>();
+		road.fuelScirpt = Make("Fuel", null, true, 0f, 18f).AddComponent<FuelScript>();
 		road.fuelScirpt.fuelVal = 30f;
-		road.fuelScirpt.startPosition = 15f;
+		road.fuelScirpt.startPosition = 18f;
 		road.fuelScirpt.endPosition = -17f;
 		road.fuelScirpt.gameObject.AddComponent<SpriteRenderer>();
 		Box<Collider2D>(road.fuelScirpt.gameObject, 1f, 1.5f, true);

@@ -37,11 +37,11 @@ namespace UnityEngine
 
 		static void Drop(Func<GameObject, bool> which)
 		{
-			foreach (GameObject g in GameObject.all.Where(which).ToList())
+			List<GameObject> dropped = GameObject.all.Where(which).ToList();
+			foreach (MonoBehaviour behaviour in dropped.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
+				behaviour.Activate(false);
+			foreach (GameObject g in dropped)
 			{
-				if (g.activeInHierarchy)
-					foreach (MonoBehaviour behaviour in g.components.OfType<MonoBehaviour>())
-						behaviour.Activate(false);
 				g.destroyed = true;
 				g.components.ForEach(c => c.destroyed = true);
 				GameObject.all.Remove(g);
