@@ -27,6 +27,7 @@ namespace UnityEngine
 				return;
 			}
 			Drop(g => !g.root.dontDestroy);
+			Debug.Log("Scene: " + name);
 			loading = true;
 			scenes[name]();
 			loading = false;
