@@ -194,7 +194,7 @@ public static class Scenes
 		uiManager.quitPanel = With<Animation>("Quit", ui, false).gameObject;
 		uiManager.quitPanel.AddComponent<ApplicationQuit>();
 
-		Tutorial tutorial = gm.tutorial = uiManager.tutorial = With<Tutorial>("Tutorial", ui);
+		Tutorial tutorial = gm.tutorial = With<Tutorial>("Tutorial", ui);
 		GameObject hint = With<Animation>("Hint", tutorial.gameObject, false).gameObject;
 		Label("DESCRIPTION", hint);
 		tutorial.ArrObjs = new[] { hint };

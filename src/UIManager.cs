@@ -13,7 +13,6 @@ public class UIManager : MonoBehaviour {
 	public GameObject inappPanel;
 	public GameObject quitPanel;
 	public GameManager gameManager;
-	public Tutorial tutorial;
 
 	void Start () {
 		AdsHandler.instance.Init_UnityVideoAd();
@@ -40,7 +39,7 @@ public class UIManager : MonoBehaviour {
 		ShowScreen(GameState.GamePlay, hudPanel);
 		GameOverPanel.ContinueCounter = 0;
 		gameManager.StartRun();
-		tutorial.OnGameStart();
+		gameManager.tutorial.OnGameStart();
 	}
 
 	public void PauseBtn () {

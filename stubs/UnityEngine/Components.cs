@@ -61,7 +61,7 @@ namespace UnityEngine
 	{
 		public static Camera main
 		{
-			get { return GameObject.all.Where(g => g.tag == "MainCamera" && g.activeInHierarchy).Select(g => g.GetComponent<Camera>()).FirstOrDefault(); }
+			get { return GameObject.activeObjects.Where(g => g.tag == "MainCamera").Select(g => g.GetComponent<Camera>()).FirstOrDefault(); }
 		}
 	}
 

@@ -98,7 +98,7 @@ namespace UnityEngine
 
 		static List<MonoBehaviour> Live()
 		{
-			return GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToList();
+			return GameObject.activeObjects.SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToList();
 		}
 
 		static void ForEach(List<MonoBehaviour> live, Action<MonoBehaviour> action)
@@ -119,7 +119,7 @@ namespace UnityEngine
 		// overlap gets the enter message, a 3D pair that stops gets OnTriggerExit.
 		static void Physics()
 		{
-			var colliders = GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Behaviour>())
+			var colliders = GameObject.activeObjects.SelectMany(g => g.components.OfType<Behaviour>())
 				.Where(c => c.enabled && (c is Collider2D || c is Collider)).ToList();
 			var now = new HashSet<(Behaviour, Behaviour)>();
 			for (int i = 0; i < colliders.Count; i++)

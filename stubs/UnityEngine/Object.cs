@@ -66,13 +66,14 @@ namespace UnityEngine
 
 		public static T FindObjectOfType<T>() where T : Object
 		{
-			return GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().FirstOrDefault();
+			return GameObject.activeObjects.SelectMany(g => g.components).OfType<T>().FirstOrDefault();
 		}
 	}
 
 	public sealed class GameObject : Object
 	{
 		internal static List<GameObject> all = new List<GameObject>();
+		internal static IEnumerable<GameObject> activeObjects { get { return all.Where(g => g.activeInHierarchy); } }
 		internal List<Component> components = new List<Component>();
 		internal bool active = true, dontDestroy;
 		public string tag = "Untagged";
@@ -130,7 +131,7 @@ namespace UnityEngine
 
 		public static GameObject Find(string name)
 		{
-			return all.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+			return activeObjects.FirstOrDefault(g => g.name == name);
 		}
 	}
 
