@@ -94,7 +94,8 @@ public static class Scenes
 		mainCar.speedUpMud = With<ParticleSystem>("Mud", car, false);
 		CopCarScript[] cops = { Cop("CopCar1", -2.81f), Cop("CopCar2", 2.81f) };
 
-		// The road, its patch and fuel can, coins and traffic.
+		// The road, its patch and fuel can, coins and traffic. The patch and the can start high enough not
+		// to reach the car where the intro leaves it (y 14) while the tutorial hint holds it there.
 		RoadPoolScript road = Make("RoadPool").AddComponent<RoadPoolScript>();
 		road.endPos = new Vector3(0f, -25f, 0f);
 		road.patchMat = new Material { name = "Patch" };
@@ -102,15 +103,15 @@ public static class Scenes
 		road.road1 = Make("Road1", road.gameObject).transform;
 		road.road2 = Make("Road2", road.gameObject, true, 0f, 25f).transform;
 		road.road3 = Make("Road3", road.gameObject, true, 0f, 50f).transform;
-		road.patchScirpt = Make("Patch", null, true, 0f, 20f).AddComponent<PatchScript>();
-		road.patchScirpt.startPosition = 20f;
+		road.patchScirpt = Make("Patch", null, true, 0f, 25f).AddComponent<PatchScript>();
+		road.patchScirpt.startPosition = 25f;
 		road.patchScirpt.endPosition = -20f;
 		Collider patchBox = road.patchScirpt.gameObject.AddComponent<Collider>();
 		patchBox.size = new Vector3(10f, 6f, 1f);
 		patchBox.isTrigger = true;
-		road.fuelScirpt = Make("Fuel", null, true, 0f, 18f).AddComponent<FuelScript>();
+		road.fuelScirpt = Make("Fuel", null, true, 0f, 20f).AddComponent<FuelScript>();
 		road.fuelScirpt.fuelVal = 30f;
-		road.fuelScirpt.startPosition = 18f;
+		road.fuelScirpt.startPosition = 20f;
 		road.fuelScirpt.endPosition = -17f;
 		road.fuelScirpt.gameObject.AddComponent<SpriteRenderer>();
 		Box<Collider2D>(road.fuelScirpt.gameObject, 1f, 1.5f, true);

@@ -7,7 +7,9 @@ public class RunTests
 	[Fact]
 	public void TheTutorialHintPausesTheRunAndTiltSteersBetweenTheBorders()
 	{
-		Session.Home();
+		Session.Start();
+		Session.Until(() => Session.Shown("Home"));
+		Host.RunFrames(60);
 		GameManager gm = Session.Get<GameManager>("GameManager");
 		Scenes.Click("UI", "StartGame");
 		Host.RunFrames(60);
