@@ -51,6 +51,8 @@ public class CarShopPanel : MonoBehaviour {
 		highlightedCar = selectedCar;
 		UpdateDetails ();
 		AdsHandler.AfterWatchVideo += WatchedVideo;
+		leftArrow.SetActive(true);
+		RightArrow.SetActive(true);
 		if (highlightedCar >= carSprites.Length-1) {
 			leftArrow.SetActive(false);
 		}

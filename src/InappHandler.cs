@@ -30,6 +30,10 @@ public class InappHandler : MonoBehaviour
 	 void OnEnable () {
 		CoinTXt.text = PlayerPrefs.GetInt ("coins").ToString ();
 	}
+
+	void OnDestroy () {
+		AndroidInAppPurchaseManager.ActionProductConsumed -= OnProductConsumed;
+	}
 	
 	
 	private static void OnProcessingPurchasedProduct(GooglePurchaseTemplate purchase) {

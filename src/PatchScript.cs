@@ -39,7 +39,9 @@ public class PatchScript : MonoBehaviour {
 		}
 	}
 	void OnTriggerExit(Collider other) {
-		m_GameManager.TyreExit();
+		if(other.tag == "Tyre") {
+			m_GameManager.TyreExit();
+		}
 	}
 	
 	public void Reset () {

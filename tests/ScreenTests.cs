@@ -1,6 +1,7 @@
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Advertisements;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 public class ScreenTests
@@ -105,6 +106,12 @@ public class ScreenTests
 		Scenes.Click("UI", "CarShopButton");
 		Assert.Equal(GameState.CarShop, Session.State);
 		CarShopPanel shop = Session.Get<CarShopPanel>("CarShop");
+		for (int i = 0; i < 3; i++)
+			Scenes.Click("CarShop", "NextButton");
+		Scenes.Click("UI", "MainMenuButton");
+		Scenes.Click("UI", "CarShopButton");
+		Assert.True(Session.Shown("LeftArrow"));
+		Assert.False(Session.Shown("RightArrow"));
 		Scenes.Click("CarShop", "NextButton");
 		Assert.Equal("suv", shop.nameText.text);
 		Assert.Equal("1000", shop.CostTxt.text);
@@ -129,9 +136,16 @@ public class ScreenTests
 	[Fact]
 	public void OnlyAPaidPurchaseAddsCoinsAndClosingGoesBackToTheCarShop()
 	{
-		Session.Home();
-		Scenes.Click("UI", "CarShopButton");
-		Scenes.Click("CarShop", "OnCoinsBtnClicked");
+		// The scene loaded again: the coin shop of the load before leaves no handler behind.
+		Session.Start();
+		for (int load = 0; load < 2; load++)
+		{
+			SceneManager.LoadScene("gameplay");
+			Host.RunFrames(1);
+			Scenes.Click("Intro", "SkipIntro");
+			Scenes.Click("UI", "CarShopButton");
+			Scenes.Click("CarShop", "OnCoinsBtnClicked");
+		}
 		InappHandler inapp = Session.Get<InappHandler>("Inapp");
 		Host.RunFrames(3);
 		Scenes.Click("Inapp", "OnPurchase", "packofcoins");

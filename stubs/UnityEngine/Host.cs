@@ -41,6 +41,8 @@ namespace UnityEngine
 			List<GameObject> dropped = GameObject.all.Where(which).ToList();
 			foreach (MonoBehaviour behaviour in dropped.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
 				behaviour.Activate(false);
+			foreach (MonoBehaviour behaviour in dropped.SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.awoken).ToList())
+				behaviour.Send("OnDestroy");
 			foreach (GameObject g in dropped)
 			{
 				g.destroyed = true;
