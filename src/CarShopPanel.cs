@@ -168,23 +168,23 @@ public class CarShopPanel : MonoBehaviour {
 	void UpdateSpeedBarAndHealthUI () {
 		
 		int speedStrength = 0;
-		int healthStrenth = 0;
+		int healthStrength = 0;
 		switch (highlightedCar) {
 		case 0:
 			speedStrength = 1;
-			healthStrenth = 1;
+			healthStrength = 1;
 			break;
 		case 1:
 			speedStrength = 1;
-			healthStrenth = 3;
+			healthStrength = 3;
 			break;
 		case 2:
 			speedStrength = 2;
-			healthStrenth = 2;
+			healthStrength = 2;
 			break;
 		case 3:
 			speedStrength = 3;
-			healthStrenth = 2;
+			healthStrength = 2;
 			break;
 		default:
 			break;
@@ -199,7 +199,7 @@ public class CarShopPanel : MonoBehaviour {
 		}
 		
 		for (int i=0; i<HealthBars.Length; i++) {
-			if (i < healthStrenth) {
+			if (i < healthStrength) {
 				HealthBars[i].SetActive(true);
 			} else {
 				HealthBars[i].SetActive(false);

@@ -7,12 +7,12 @@ public class CopCarScript : MonoBehaviour {
     public Vector3 toPos;
     public float moveSpeed;
     public bool gameStarted;
-    float tempSpeed;
+    float defaultSpeed;
 	
     void Awake()
     {
         // Keeps the inspector speed so ResetCopSpeed can undo ReduceSpeed.
-        tempSpeed = moveSpeed;
+        defaultSpeed = moveSpeed;
         playerTrans=GameObject.Find("MainCar").transform;
         myTrans = transform;
     }
@@ -65,7 +65,7 @@ public class CopCarScript : MonoBehaviour {
 
     public void ResetCopSpeed()
     {
-        moveSpeed = tempSpeed;
+        moveSpeed = defaultSpeed;
     }
 
     public void ResetXpos(float startXPos)

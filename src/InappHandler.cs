@@ -44,14 +44,14 @@ public class InappHandler : MonoBehaviour
 		AndroidInAppPurchaseManager.ActionBillingSetupFinished -= OnBillingConnected;
 		if(result.isSuccess) {
 			SA_Singleton<AndroidInAppPurchaseManager>.Instance.RetrieveProducDetails();
-			AndroidInAppPurchaseManager.ActionRetrieveProducsFinished += OnRetriveProductsFinised;
+			AndroidInAppPurchaseManager.ActionRetrieveProducsFinished += OnRetrieveProductsFinished;
 			
 		}
 		Debug.Log("Connection Responce: " + result.response +  " " + result.message);
 	}
 	
-	private static void OnRetriveProductsFinised(BillingResult result) {
-		AndroidInAppPurchaseManager.ActionRetrieveProducsFinished -= OnRetriveProductsFinised;
+	private static void OnRetrieveProductsFinished(BillingResult result) {
+		AndroidInAppPurchaseManager.ActionRetrieveProducsFinished -= OnRetrieveProductsFinished;
 		Debug.Log("Product Finished");
 		if(result.isSuccess) {
 		} else {
