@@ -14,7 +14,7 @@ public class CoinScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		myTrans.Translate(0f, -moveSpeed*Time.smoothDeltaTime, 0f, Space.World);
-		if (myTrans.transform.localPosition.y <= endPosition) {
+		if (myTrans.localPosition.y <= endPosition) {
 			m_coinPoolScript.coinsActiveInScene.Remove(this.gameObject);
 			this.gameObject.SetActive(false);
 		}

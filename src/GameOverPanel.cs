@@ -52,7 +52,7 @@ public class GameOverPanel : MonoBehaviour {
 		distanceCoveredText.text = ( (int) mGamemanager.distance).ToString();
 		coinsCollectedCoveredText.text = mGamemanager.coinsCollected.ToString();
 		gameOverCoinsTxt.text = PlayerPrefs.GetInt ("coins").ToString ();
-		gameOverText.text = PlayerPrefs.GetString ("gameovertext", "GAME OVER").ToString ();
+		gameOverText.text = PlayerPrefs.GetString ("gameovertext", "GAME OVER");
 		GameOverCounter++;
 		CheckRateApp();
 		GameOverDescription ();
@@ -112,8 +112,7 @@ public class GameOverPanel : MonoBehaviour {
 	}
 
 	void AfterWatchVideo() {
-		AndroidGoogleAnalytics ga = SA_Singleton<AndroidGoogleAnalytics>.Instance;
-		ga.SendEvent("No.of people using Continue option ", "CONTINUE BUTTON", "WATCHED VIDEO");
+		SA_Singleton<AndroidGoogleAnalytics>.Instance.SendEvent("No.of people using Continue option ", "CONTINUE BUTTON", "WATCHED VIDEO");
 		mUIManager.ContinueGame ();
 		ContinueCounter++;
 	}

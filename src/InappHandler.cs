@@ -1,7 +1,6 @@
 using Objects.Events;
 using UnityEngine;
 using UnityEngine.UI;
-using System.Collections.Generic;
 
 public class InappHandler : MonoBehaviour 
 {
@@ -62,26 +61,16 @@ public class InappHandler : MonoBehaviour
 	private void OnProductConsumed(BillingResult result) {
 		int coins = 0;
 		if (result.isSuccess) {
-			string SKU = result.purchase.SKU;
-			var hash = new Dictionary<string, int>(3);
-			hash.Add("packofcoins",0);
-			hash.Add("pouchofcoins",1);
-			hash.Add("bundleofcoins",2);
-			int val;
-			if(SKU != null) { 
-				if(hash.TryGetValue (SKU,out val)){ 
-					switch (val) {
-					case 0:
-							coins = 2000;
-						break;
-					case 1: 
-						coins = 4500;
-						break;
-					case 2:
-						coins = 10000;						
-						break;
-					}
-				}
+			switch (result.purchase.SKU) {
+			case "packofcoins":
+				coins = 2000;
+				break;
+			case "pouchofcoins":
+				coins = 4500;
+				break;
+			case "bundleofcoins":
+				coins = 10000;
+				break;
 			}
 		} else {
 			

@@ -111,8 +111,7 @@ public class MainCarScript : MonoBehaviour {
                 {
                     Debug.Log("other");
                     skidVFX.Play();
-                    Vector3 position = (Vector3)other.contacts[0].point;
-                    hitVFX.transform.position = position;
+                    hitVFX.transform.position = other.contacts[0].point;
                     hitVFX.Play();
                     // The collider is off during the spin-out, so one crash cannot register
                     // repeated hits.
@@ -129,8 +128,7 @@ public class MainCarScript : MonoBehaviour {
                 // hit.
                 StopAllCoroutines();
                 skidVFX.Play();
-                Vector3 position = (Vector3)other.contacts[0].point;
-                hitVFX.transform.position = position;
+                hitVFX.transform.position = other.contacts[0].point;
                 hitVFX.Play();
                 m_camshake.ShakeCamera();
                 GetComponent<Collider2D>().enabled = false;
@@ -185,9 +183,8 @@ public class MainCarScript : MonoBehaviour {
     /// per second: 0.05 at 60 fps is 3 units/s. The Update clamp still bounds x while the game
     /// runs.
     /// </summary>
-    IEnumerator MoveX(float xpos)
+    IEnumerator MoveX(float rate)
     {
-        float rate = xpos;
         float pos = trans.position.x;
         while (true)
         {
