@@ -41,8 +41,7 @@ namespace UnityEngine
 			List<GameObject> dropped = GameObject.all.Where(which).ToList();
 			foreach (MonoBehaviour behaviour in dropped.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
 				behaviour.Activate(false);
-			foreach (MonoBehaviour behaviour in dropped.SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.awoken).ToList())
-				behaviour.Send("OnDestroy");
+			SendAll("OnDestroy", dropped);
 			foreach (GameObject g in dropped)
 			{
 				g.destroyed = true;
@@ -110,10 +109,10 @@ namespace UnityEngine
 					action(b);
 		}
 
-		// To every script that has woken, shown or not.
-		internal static void SendAll(string message)
+		// To every script of these objects that has woken, shown or not.
+		internal static void SendAll(string message, IEnumerable<GameObject> objects)
 		{
-			foreach (MonoBehaviour b in GameObject.all.SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.awoken).ToList())
+			foreach (MonoBehaviour b in objects.SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.awoken).ToList())
 				b.Send(message);
 		}
 
@@ -200,7 +199,7 @@ namespace UnityEngine
 	{
 		public static void Quit()
 		{
-			Host.SendAll("OnApplicationQuit");
+			Host.SendAll("OnApplicationQuit", GameObject.all);
 			Host.quit = true;
 		}
 
